@@ -1,0 +1,107 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Data.SqlServerCe;
+using System.Data;
+
+namespace videoteka
+{
+    /// <summary>
+    /// Interaction logic for MemberEditWindow.xaml
+    /// </summary>
+    public partial class MemberEditWindow : Window
+    {
+        public MemberEditWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+          
+            // The id is fixed at 15, so this button always edits the member with id 15, whatever
+            // is typed.
+            int id = 15;
+            string ime = "";
+            string prezime = "";
+            ime = textBox1.Text;
+            prezime = textBox2.Text;
+            
+            
+            jebimater(ime,prezime,id);
+        }
+
+        public void update(string ime,string prezime,int id)
+        {
+            DataSet ds = new DataSet();
+            SqlCeConnection Constr = new SqlCeConnection(
+             @"Data Source=C:\\videotekabaza.sdf");
+            Constr.Open();
+            SqlCeDataAdapter adap = new SqlCeDataAdapter(
+               "SELECT * from clanovi",Constr);
+            SqlCeCommand update = new SqlCeCommand(
+               "INSERT INTO clanovi (ime), (prezime) VALUES(@a,@b) WHERE id = @c"
+               ,Constr);
+            update.Parameters.AddWithValue("@ime", ime);
+            update.Parameters.AddWithValue("@prezime",prezime);
+            update.Parameters.AddWithValue("@id",id);
+
+            adap.UpdateCommand = update;
+            Constr.Close();
+        }
+        /// <summary>
+        /// Loads all members, keys the table on id for Rows.Find, and replaces only ime and prezime
+        /// (columns 1 and 2) before saving through the builder's UPDATE. If no member has that id,
+        /// Find returns null and the assignment throws.
+        /// </summary>
+        public void jebimater(string ime,string prezime,int id)
+        {
+            SqlCeConnection Constr = new SqlCeConnection(
+               @"Data Source=C:\\videotekabaza.sdf");
+            SqlCeCommand cmd = new SqlCeCommand(
+			   "Select * from clanovi", Constr);
+            DataSet ds = new DataSet();
+
+            Constr.Open();
+            SqlCeDataAdapter adap = new SqlCeDataAdapter(cmd);
+
+            SqlCeCommandBuilder cb = new SqlCeCommandBuilder(adap);
+            DataTable tabela = new DataTable();
+
+            adap.Fill(ds, "clanovi");
+            // A primary key must be set before Rows.Find can be called on the table.
+            ds.Tables["clanovi"].PrimaryKey = new DataColumn[]
+            {
+                ds.Tables["clanovi"].Columns["id"]
+            };
+            DataRow row = ds.Tables["clanovi"].Rows.Find(id);
+            
+            row[1] = ime;
+            row[2] = prezime;
+
+            adap.Update(ds, "clanovi");
+
+            Constr.Close();
+            
+
+
+
+        }
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+
+        }
+        public void InsertMemberRecord(string ime, string prezime, int id)
+        {
+            SqlCeConnection Con = new SqlCeConnection(@"Data Source=C:\videotekabaza.sdf");
+
+            SqlCeCommand cmd = new SqlCeCommand("INSERT INTO clanovi (ime), (prezime) VALUES('ime','prezime') WHERE id = @id", Con);
+
+            Con.Open();
+
+            cmd.ExecuteNonQuery();
+
+            Con.Close();
+        }
+    }
+}
