@@ -33,7 +33,7 @@ namespace videoteka
         /// </summary>
         private void button1_Click(object sender, RoutedEventArgs e)
         {          
-            konekcija posao = new konekcija();
+            DatabaseConnection posao = new DatabaseConnection();
             DataSet videoteka = posao.spojise();
 
             posao.noviunos(NOVIimeBox.Text, NOVIprezimeBox.Text, NOVIclanbrojbox.Text, NOVIadresabox.Text,

@@ -32,7 +32,7 @@ namespace videoteka
         FilteredComboBox DcmbBrojPretragefilma = new FilteredComboBox();
         public int MaxRows = 0;
         public int inc = 0;
-        konekcija prikaz = new konekcija();
+        DatabaseConnection prikaz = new DatabaseConnection();
         #endregion
         #region Vars
 
@@ -96,7 +96,7 @@ namespace videoteka
 
         public void popuniglavnufilmlistu()
         {
-            konekcija prikaz = new konekcija();
+            DatabaseConnection prikaz = new DatabaseConnection();
             listina.DataContext = prikaz.dobijfilmove();
 
         }
@@ -126,7 +126,7 @@ namespace videoteka
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             #region PisanjeDataSetova
-            konekcija nesto = new konekcija();
+            DatabaseConnection nesto = new DatabaseConnection();
 
             DataSet punjenje = nesto.spojise();
             DataSet punjenjefilma = nesto.dobijfilmoveDS();
@@ -934,9 +934,9 @@ namespace videoteka
 
             // The database is updated first; the XML file that the searches read is refreshed only
             // after that.
-            prikaz.azuriraj2(imeprezimeUPD.Text, imeprezimeUPD.Text, brojclanaUPD.Text, adresaUPD.Text, telefonUPD.Text, napomenaUPD.Text, emailUPD.Text, idagrega);
+            prikaz.UpdateMember(imeprezimeUPD.Text, imeprezimeUPD.Text, brojclanaUPD.Text, adresaUPD.Text, telefonUPD.Text, napomenaUPD.Text, emailUPD.Text, idagrega);
 
-            konekcija preko = new konekcija();
+            DatabaseConnection preko = new DatabaseConnection();
             DataSet punjenjeizvuci = new DataSet();
 
             punjenjeizvuci = preko.spojise(); // pozivanje datasetova
@@ -1016,7 +1016,7 @@ namespace videoteka
             myStoryboard = (Storyboard)this.FindResource("zaduziosamfilm");
             myStoryboard.Begin();
 
-            konekcija izdavanje = new konekcija();
+            DatabaseConnection izdavanje = new DatabaseConnection();
 
             // The loan table is fetched first and handed to the write call together with the new
             // loan.
