@@ -207,6 +207,9 @@ namespace videoteka
 
               a.DeleteCommand = new SqlCeCommand(
             "DELETE from clanovi WHERE id = 'inc' ",Constr);
+              SqlCeCommand brisanje = new SqlCeCommand("DELETE FROM clanovi WHERE id = @id", Constr);
+              brisanje.Parameters.AddWithValue("@id", inc);
+              brisanje.ExecuteNonQuery();
               Constr.Close();
             
         }

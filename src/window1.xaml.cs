@@ -229,8 +229,9 @@ namespace videoteka
 
         private void button5_Click(object sender, RoutedEventArgs e)
         {
-            // The member is deleted by number, then the current row is re-read so that the form
-            // shows what is left.
+            // The member whose id a search put into idbox is deleted, then the current row is
+            // re-read so that the form shows what is left.
+            zabrisanjebroj = System.Convert.ToInt32(idbox.Text);
             prikaz.obrisiunos(zabrisanjebroj);
 
             NavigateRecords();

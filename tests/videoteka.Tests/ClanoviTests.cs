@@ -31,5 +31,14 @@ namespace videoteka.Tests
                 new DatabaseConnection().UpdateMember("Iva", "Horvat", "7", "Trg 7", "077", "", "iva@h.hr", 99));
             Assert.Equal(new[] { "Anić", "Ivić", "Kovač" }, reloadsearchboxova.punimimeprezimecombo());
         }
+
+        [Fact]
+        public void ObrisiunosDeletesOnlyThatMember()
+        {
+            new DatabaseConnection().obrisiunos(2);
+
+            Assert.Equal(new[] { "Anić", "Kovač" }, reloadsearchboxova.punimimeprezimecombo());
+            Assert.Equal(new[] { "1", "3" }, reloadsearchboxova.punibrojcombo());
+        }
     }
 }
