@@ -1026,6 +1026,7 @@ namespace videoteka
             DateTime trenutnovrijeme = DateTime.Now;
 
             izdavanje.upisiiznajmljenefilmove(DcmbBrojPretragefilma.Text, DcmbBrojClana.Text, DcmbPretragafilma.Text, trenutnovrijeme, izdavajoc);
+            Pisanje.pisixamlizdavanja(izdavajoc);
 
             // The loan rows are refreshed at once so the new film appears with 0 days.
             button10_Click(null, null);
@@ -1118,10 +1119,10 @@ namespace videoteka
                     textBox4.Text = vratiodmah[1];
 
                     DateTime izdanifilm1 = System.Convert.ToDateTime(vratiodmah[0]);
-                    textBox5.Text = provjeravremena(izdanifilm1);
+                    textBox3.Text = provjeravremena(izdanifilm1);
 
                     DateTime izdanifilm2 = System.Convert.ToDateTime(vratiodmah[1]);
-                    textBox3.Text = provjeravremena(izdanifilm2);
+                    textBox5.Text = provjeravremena(izdanifilm2);
 
                     Storyboard tekst2e;
                     tekst2e = (Storyboard)this.FindResource("tekst2");
@@ -1159,10 +1160,10 @@ namespace videoteka
                     textBox8.Text = vratiodmah[2];
 
                     DateTime izdanifilm1e = System.Convert.ToDateTime(vratiodmah[0]);
-                    textBox5.Text = provjeravremena(izdanifilm1e);
+                    textBox3.Text = provjeravremena(izdanifilm1e);
 
                     DateTime izdanifilm2e = System.Convert.ToDateTime(vratiodmah[1]);
-                    textBox3.Text = provjeravremena(izdanifilm2e);
+                    textBox5.Text = provjeravremena(izdanifilm2e);
 
                     DateTime izdanifilm3e = System.Convert.ToDateTime(vratiodmah[2]);
                     textBox9.Text = provjeravremena(izdanifilm3e);
