@@ -439,6 +439,7 @@ namespace videoteka
 
             DcmbEmail.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(DcmbEmail_MouseDoubleClick);
             DcmbEmail.KeyDown += new System.Windows.Input.KeyEventHandler(DcmbEmail_KeyDown);
+            DcmbEmail.LostFocus += new RoutedEventHandler(DcmbEmail_LostFocus);
 
         }
         private void PretragaFilma_Click(object sender, RoutedEventArgs e)
@@ -966,8 +967,7 @@ namespace videoteka
             DcmbTelefon.ItemsSource = reloadsearchboxova.punitelefoncombo();
 
             /*Punjenje s adresom*/
-            /*Punjene telefonom*/
-            DcmbAdresa.ItemsSource = reloadsearchboxova.punitelefoncombo();
+            DcmbAdresa.ItemsSource = reloadsearchboxova.puniteadresacombo();
         }
 
         /// <summary>
