@@ -157,10 +157,13 @@ namespace videoteka
             SqlCeDataAdapter adap = new SqlCeDataAdapter(
                "SELECT * from clanovi ORDER BY id",Constr);
             SqlCeCommand update = new SqlCeCommand(
-               "INSERT INTO clanovi (telefon) VALUES(@telefon) WHERE id = '1', con");
+               "UPDATE clanovi SET telefon = @telefon WHERE id = @id", Constr);
+            update.Parameters.AddWithValue("@telefon", telefon);
+            update.Parameters.AddWithValue("@id", c);
             adap.UpdateCommand = update;
             adap.Fill(ds, "clanovi");
             adap.Update(ds, "clanovi");
+            update.ExecuteNonQuery();
             Constr.Close();
         }
 
@@ -216,8 +219,8 @@ namespace videoteka
 
         /// <summary>
         /// Loads all members, keys the table on id so Rows.Find works, overwrites columns 1 to 7 by
-        /// position, and saves through the builder's UPDATE. If no row has that id, Find returns
-        /// null and the first assignment throws NullReferenceException.
+        /// position, and saves through the builder's UPDATE. If no row has that id, nothing is
+        /// changed.
         /// </summary>
         public void UpdateMember(string ime, string prezime, string brojclana, string adresa, string telefon, string napomena, string email,int id)
         {
@@ -241,6 +244,11 @@ namespace videoteka
                 ds.Tables["clanovi"].Columns["id"]
             };
             DataRow row = ds.Tables["clanovi"].Rows.Find(id);
+            if (row == null)
+            {
+                Constr.Close();
+                return;
+            }
             
             row[1] = ime;
             row[2] = prezime;

@@ -43,7 +43,7 @@ namespace videoteka
         }
          /// <summary>
          /// Matches by substring on Ime, so an empty box matches every member with a non-null name.
-         /// Only the first matching Id is shown.
+         /// Only the first matching Id is shown; with no match the message is empty.
          /// </summary>
          public void linkanje2(string a)
          {
@@ -51,7 +51,7 @@ namespace videoteka
              var results = (from p in db.Clanovi
                            where p.Ime.Contains(a)
                           select p.Id);
-             string results1 = results.FirstOrDefault().ToString();
+             string results1 = results.Any() ? results.First().ToString() : "";
 
              MessageBox.Show(results1);
 

@@ -19,9 +19,8 @@ namespace videoteka
         private void button1_Click(object sender, RoutedEventArgs e)
         {
           
-            // The id is fixed at 15, so this button always edits the member with id 15, whatever
-            // is typed.
-            int id = 15;
+            // The id of the member to edit is typed into textBox3.
+            int id = System.Convert.ToInt32(textBox3.Text);
             string ime = "";
             string prezime = "";
             ime = textBox1.Text;
@@ -40,19 +39,20 @@ namespace videoteka
             SqlCeDataAdapter adap = new SqlCeDataAdapter(
                "SELECT * from clanovi",Constr);
             SqlCeCommand update = new SqlCeCommand(
-               "INSERT INTO clanovi (ime), (prezime) VALUES(@a,@b) WHERE id = @c"
+               "UPDATE clanovi SET ime = @ime, prezime = @prezime WHERE id = @id"
                ,Constr);
             update.Parameters.AddWithValue("@ime", ime);
             update.Parameters.AddWithValue("@prezime",prezime);
             update.Parameters.AddWithValue("@id",id);
 
             adap.UpdateCommand = update;
+            update.ExecuteNonQuery();
             Constr.Close();
         }
         /// <summary>
         /// Loads all members, keys the table on id for Rows.Find, and replaces only ime and prezime
         /// (columns 1 and 2) before saving through the builder's UPDATE. If no member has that id,
-        /// Find returns null and the assignment throws.
+        /// nothing is changed.
         /// </summary>
         public void jebimater(string ime,string prezime,int id)
         {
@@ -75,6 +75,11 @@ namespace videoteka
                 ds.Tables["clanovi"].Columns["id"]
             };
             DataRow row = ds.Tables["clanovi"].Rows.Find(id);
+            if (row == null)
+            {
+                Constr.Close();
+                return;
+            }
             
             row[1] = ime;
             row[2] = prezime;
@@ -95,7 +100,10 @@ namespace videoteka
         {
             SqlCeConnection Con = new SqlCeConnection(@"Data Source=C:\videotekabaza.sdf");
 
-            SqlCeCommand cmd = new SqlCeCommand("INSERT INTO clanovi (ime), (prezime) VALUES('ime','prezime') WHERE id = @id", Con);
+            SqlCeCommand cmd = new SqlCeCommand("INSERT INTO clanovi (id, ime, prezime) VALUES(@id, @ime, @prezime)", Con);
+            cmd.Parameters.AddWithValue("@id", id);
+            cmd.Parameters.AddWithValue("@ime", ime);
+            cmd.Parameters.AddWithValue("@prezime", prezime);
 
             Con.Open();
 

@@ -1045,10 +1045,10 @@ namespace videoteka
             #region citaj
             XDocument citaj = XDocument.Load("izdavanje.xml");
 
-            // Loans are matched by substring of idkorisnika against the member number box, so the
-            // number must already be filled in by a member search before this runs.
+            // Loans are matched by idkorisnika equal to the member number box, so the number must
+            // already be filled in by a member search before this runs.
             var videoteka = from nesto in citaj.Descendants("izdaja")
-                            where nesto.Element("idkorisnika").Value.Contains(DcmbBrojClana.Text)
+                            where nesto.Element("idkorisnika").Value == DcmbBrojClana.Text
                             select new
                             {
                                  IDFILMA= nesto.Element("idfilma"),

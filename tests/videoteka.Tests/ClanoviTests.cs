@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 
 namespace videoteka.Tests
@@ -25,11 +24,18 @@ namespace videoteka.Tests
         }
 
         [Fact]
-        public void UpdateMemberOfUnknownIdThrows()
+        public void UpdateMemberOfUnknownIdChangesNothing()
         {
-            Assert.Throws<NullReferenceException>(() =>
-                new DatabaseConnection().UpdateMember("Iva", "Horvat", "7", "Trg 7", "077", "", "iva@h.hr", 99));
+            new DatabaseConnection().UpdateMember("Iva", "Horvat", "7", "Trg 7", "077", "", "iva@h.hr", 99);
             Assert.Equal(new[] { "Anić", "Ivić", "Kovač" }, reloadsearchboxova.punimimeprezimecombo());
+        }
+
+        [Fact]
+        public void UpdatePhoneSavesOnlyThatMembersPhone()
+        {
+            new DatabaseConnection().UpdatePhone("099", 2);
+
+            Assert.Equal(new[] { "011", "099", "033" }, reloadsearchboxova.punitelefoncombo());
         }
 
         [Fact]
