@@ -15,7 +15,7 @@ namespace videoteka
     }
     public static class Pisanje
     {
-        public static void pisixaml(DataSet thisDataSet)
+        public static void pisixml(DataSet thisDataSet)
         {
             // A null DataSet leaves the existing file untouched.
             if (thisDataSet == null)
@@ -28,7 +28,7 @@ namespace videoteka
                 thisDataSet.WriteXml(fs);
             }
         }
-        public static void pisixamlfilma(DataSet thisDataSet)
+        public static void pisixmlfilma(DataSet thisDataSet)
         {
             if (thisDataSet == null)
                 return;
@@ -39,7 +39,7 @@ namespace videoteka
             }
 
         }
-        public static void pisixamlizdavanja(DataSet thisDataSet)
+        public static void pisixmlizdavanja(DataSet thisDataSet)
         {
             if (thisDataSet == null)
                 return;

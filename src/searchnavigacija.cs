@@ -5,7 +5,7 @@ using System.Xml.Linq;
 namespace videoteka
 {
     /// <summary>
-    /// Searches the member file written by Pisanje.pisixaml and stores the matching member's id in
+    /// Searches the member file written by Pisanje.pisixml and stores the matching member's id in
     /// navvarijable for navigation.
     /// </summary>
     public class searchnavigacija

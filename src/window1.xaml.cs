@@ -137,9 +137,9 @@ namespace videoteka
 
             NavigateRecords();
             // These files are rewritten on every load, so they mirror the database at startup.
-            Pisanje.pisixaml(punjenje);
-            Pisanje.pisixamlfilma(punjenjefilma);
-            Pisanje.pisixamlizdavanja(punjenjeizdavanja);
+            Pisanje.pisixml(punjenje);
+            Pisanje.pisixmlfilma(punjenjefilma);
+            Pisanje.pisixmlizdavanja(punjenjeizdavanja);
 
             /* Proba da automatski pokrene tajmer s timeout 1000ms.. s dispatcher Timerom*/
             #region Timer
@@ -945,7 +945,7 @@ namespace videoteka
 
             // The member XML is rewritten from the fresh DataSet so that later searches see the
             // edit.
-            Pisanje.pisixaml(punjenjeizvuci);
+            Pisanje.pisixml(punjenjeizvuci);
             // The old lists are cleared before new ones are set; see ciscenjesearchboxova.
             ciscenjesearchboxova();
             novipodacicombo();
@@ -1026,7 +1026,7 @@ namespace videoteka
             DateTime trenutnovrijeme = DateTime.Now;
 
             izdavanje.upisiiznajmljenefilmove(DcmbBrojPretragefilma.Text, DcmbBrojClana.Text, DcmbPretragafilma.Text, trenutnovrijeme, izdavajoc);
-            Pisanje.pisixamlizdavanja(izdavajoc);
+            Pisanje.pisixmlizdavanja(izdavajoc);
 
             // The loan rows are refreshed at once so the new film appears with 0 days.
             button10_Click(null, null);

@@ -17,7 +17,7 @@ namespace videoteka.Tests
         {
             Clan("Ana", "Anić", "1", "Ilica 1", "011", "ana@a.hr");
             Clan("Marko", "Horvat", "2", "Savska 2", "022", "marko@h.hr");
-            Pisanje.pisixaml(new DatabaseConnection().spojise());
+            Pisanje.pisixml(new DatabaseConnection().spojise());
             searchnavigacija trazi = new searchnavigacija();
 
             navvarijable.prezimekretanje = 5;
@@ -33,7 +33,7 @@ namespace videoteka.Tests
         public void PisanjeOfNullKeepsTheFile()
         {
             File.WriteAllText("myXmlDoc.xml", "<stari />");
-            Pisanje.pisixaml(null);
+            Pisanje.pisixml(null);
             Assert.Equal("<stari />", File.ReadAllText("myXmlDoc.xml"));
         }
 
@@ -47,7 +47,7 @@ namespace videoteka.Tests
             Assert.Equal("F7", red.GetValue(1).ToString());
             Assert.Equal("Glumac", red.GetValue(3).ToString());
 
-            Pisanje.pisixamlfilma(filmovi);
+            Pisanje.pisixmlfilma(filmovi);
             XElement film = XDocument.Load("film.xml").Descendants("filmovi").Single();
             Assert.Equal("F7", film.Element("brojfilma").Value);
             Assert.Equal("Glumac", film.Element("glumac1").Value);
@@ -60,7 +60,7 @@ namespace videoteka.Tests
             Izvrsi("INSERT INTO izdaja (idfilma, idkorisnika, dpodizanja, duzenifilm) VALUES (@p0, @p1, @p2, @p3)", "F7", "12", podignuto, "Film");
             Izvrsi("INSERT INTO izdaja (idfilma, idkorisnika, dpodizanja, duzenifilm) VALUES (@p0, @p1, @p2, @p3)", "F8", "3", podignuto, "Drugi");
 
-            Pisanje.pisixamlizdavanja(new DatabaseConnection().spojiseizdavanje());
+            Pisanje.pisixmlizdavanja(new DatabaseConnection().spojiseizdavanje());
 
             XElement izdaja = XDocument.Load("izdavanje.xml").Descendants("izdaja")
                 .Single(nesto => nesto.Element("idkorisnika").Value.Contains("12"));
