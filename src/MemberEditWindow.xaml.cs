@@ -21,18 +21,11 @@ namespace videoteka
           
             // The id of the member to edit is typed into textBox3.
             int id = System.Convert.ToInt32(textBox3.Text);
-            string ime = "";
-            string prezime = "";
-            ime = textBox1.Text;
-            prezime = textBox2.Text;
-            
-            
-            jebimater(ime,prezime,id);
+            UpdateMemberName(textBox1.Text, textBox2.Text, id);
         }
 
         public void update(string ime,string prezime,int id)
         {
-            DataSet ds = new DataSet();
             SqlCeConnection Constr = new SqlCeConnection(
              @"Data Source=C:\\videotekabaza.sdf");
             Constr.Open();
@@ -54,7 +47,7 @@ namespace videoteka
         /// (columns 1 and 2) before saving through the builder's UPDATE. If no member has that id,
         /// nothing is changed.
         /// </summary>
-        public void jebimater(string ime,string prezime,int id)
+        public void UpdateMemberName(string ime,string prezime,int id)
         {
             SqlCeConnection Constr = new SqlCeConnection(
                @"Data Source=C:\\videotekabaza.sdf");
@@ -66,7 +59,6 @@ namespace videoteka
             SqlCeDataAdapter adap = new SqlCeDataAdapter(cmd);
 
             SqlCeCommandBuilder cb = new SqlCeCommandBuilder(adap);
-            DataTable tabela = new DataTable();
 
             adap.Fill(ds, "clanovi");
             // A primary key must be set before Rows.Find can be called on the table.
