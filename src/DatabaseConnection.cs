@@ -23,8 +23,7 @@ namespace videoteka
 
             List<string> b = new List<string>();
             DatabaseConnection con = new DatabaseConnection();
-            DataSet ds = new DataSet();
-            ds = con.spojise();
+            DataSet ds = con.spojise();
             rows = ds.Tables["clanovi"].Rows.Count; 
 
             for (int i = 0; i < rows; i++)
@@ -42,8 +41,7 @@ namespace videoteka
 
             List<string> b = new List<string>();
             DatabaseConnection con = new DatabaseConnection();
-            DataSet ds = new DataSet();
-            ds = con.spojise();
+            DataSet ds = con.spojise();
             rows = ds.Tables["clanovi"].Rows.Count;
 
             for (int i = 0; i < rows; i++)
@@ -59,8 +57,7 @@ namespace videoteka
 
             List<string> b = new List<string>();
             DatabaseConnection con = new DatabaseConnection();
-            DataSet ds = new DataSet();
-            ds = con.spojise();
+            DataSet ds = con.spojise();
             rows = ds.Tables["clanovi"].Rows.Count;
 
             for (int i = 0; i < rows; i++)
@@ -76,8 +73,7 @@ namespace videoteka
 
             List<string> b = new List<string>();
             DatabaseConnection con = new DatabaseConnection();
-            DataSet ds = new DataSet();
-            ds = con.spojise();
+            DataSet ds = con.spojise();
             rows = ds.Tables["clanovi"].Rows.Count;
 
             for (int i = 0; i < rows; i++)
@@ -93,8 +89,7 @@ namespace videoteka
 
             List<string> b = new List<string>();
             DatabaseConnection con = new DatabaseConnection();
-            DataSet ds = new DataSet();
-            ds = con.spojise();
+            DataSet ds = con.spojise();
             rows = ds.Tables["clanovi"].Rows.Count;
 
             for (int i = 0; i < rows; i++)
@@ -141,7 +136,6 @@ namespace videoteka
             Constr.Open();
 
             SqlCeCommand cmd = new SqlCeCommand("Select * from clanovi", Constr);
-            DataTable t = new DataTable(); 
             SqlCeDataAdapter a = new SqlCeDataAdapter(cmd);
             a.Fill(ds, "clanovi");
             Constr.Close();
@@ -234,7 +228,6 @@ namespace videoteka
             SqlCeDataAdapter adap = new SqlCeDataAdapter(cmd);
 
             SqlCeCommandBuilder cb = new SqlCeCommandBuilder(adap);
-            DataTable tabela = new DataTable();
 
             adap.Fill(ds, "clanovi");
             // Rows.Find only works once the table has a primary key, and Fill alone does not set
@@ -274,12 +267,10 @@ namespace videoteka
         public DataTable dobijfilmove()
         {
             SqlCeConnection Constr = new SqlCeConnection(@"Data Source=C:\\videotekabaza.sdf");
-            DataSet ds = new DataSet();
 
             Constr.Open();
 
             SqlCeCommand cmd = new SqlCeCommand("Select * from filmovi", Constr);
-            DataTable t = new DataTable(); 
             SqlCeDataAdapter a = new SqlCeDataAdapter(cmd);
             DataTable t1 = new DataTable();
             a.Fill(t1);
@@ -299,7 +290,6 @@ namespace videoteka
             Constr.Open();
 
             SqlCeCommand cmd = new SqlCeCommand("Select * from filmovi", Constr);
-            DataTable t = new DataTable(); 
             SqlCeDataAdapter a = new SqlCeDataAdapter(cmd);
             a.Fill(ds,"filmovi");
             Constr.Close();
@@ -343,7 +333,6 @@ namespace videoteka
             Constr.Open();
 
             SqlCeCommand cmd = new SqlCeCommand("Select * from izdaja", Constr);
-            DataTable t = new DataTable(); 
             SqlCeDataAdapter a = new SqlCeDataAdapter(cmd);
             a.Fill(ds,"izdaja");
             Constr.Close();
