@@ -55,7 +55,6 @@ namespace videoteka
 
             PretragaFilma_Click(null, null);
             BrojPretrageFilma_Click(null, null);
-            DispatcherTimer dispatcherTimer = new DispatcherTimer();
            
 
         }
@@ -81,22 +80,14 @@ namespace videoteka
         /// A film lent at 23:50 yesterday and checked at 00:10 today shows "1", and one lent this
         /// morning shows "0". A date later than today gives a negative count.
         /// </summary>
-        public string provjeravremena(DateTime nesto)
+        public string provjeravremena(DateTime izdano)
         {
-            
-            TimeSpan timer;      
-            DateTime trenvrijem = DateTime.Now;
-            int popravak = 0;
             // Both sides are cut to .Date so that the result never depends on the hour of lending.
-            timer = trenvrijem.Date - nesto.Date;
-            popravak = timer.Days;
-            return popravak.ToString();
-            
+            return (DateTime.Now.Date - izdano.Date).Days.ToString();
         }
 
         public void popuniglavnufilmlistu()
         {
-            DatabaseConnection prikaz = new DatabaseConnection();
             listina.DataContext = prikaz.dobijfilmove();
 
         }
@@ -114,7 +105,6 @@ namespace videoteka
             // MaxRows is shared with the combo builders, which also overwrite it. After this line
             // it holds the member count again, which the next-record button relies on.
             MaxRows = NRrecords.Tables["clanovi"].Rows.Count;
-            DataRow NRrowa = NRrecords.Tables["clanovi"].Rows[inc];
             napomenabox.Text = NRrecords.Tables["clanovi"].Rows[inc].ItemArray.GetValue(6).ToString();
             emailbox.Text = NRrecords.Tables["clanovi"].Rows[inc].ItemArray.GetValue(7).ToString();
         }
@@ -126,11 +116,9 @@ namespace videoteka
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             #region PisanjeDataSetova
-            DatabaseConnection nesto = new DatabaseConnection();
-
-            DataSet punjenje = nesto.spojise();
-            DataSet punjenjefilma = nesto.dobijfilmoveDS();
-            DataSet punjenjeizdavanja = nesto.spojiseizdavanje();
+            DataSet punjenje = prikaz.spojise();
+            DataSet punjenjefilma = prikaz.dobijfilmoveDS();
+            DataSet punjenjeizdavanja = prikaz.spojiseizdavanje();
             // The film list is bound before NavigateRecords, which assumes at least one row in
             // "clanovi". An empty member table makes Rows[inc] throw.
             popuniglavnufilmlistu();
@@ -917,9 +905,7 @@ namespace videoteka
         /// </summary>
         private void button6_Click(object sender, RoutedEventArgs e)
         {
-            int idagrega = 0;
-
-            idagrega = System.Convert.ToInt32(idbox.Text);
+            int idclana = System.Convert.ToInt32(idbox.Text);
             
             
             #region poruka koja izbaci da smo birali update i tekst iz textboxova u updateboxove
@@ -936,12 +922,9 @@ namespace videoteka
 
             // The database is updated first; the XML file that the searches read is refreshed only
             // after that.
-            prikaz.UpdateMember(imeprezimeUPD.Text, imeprezimeUPD.Text, brojclanaUPD.Text, adresaUPD.Text, telefonUPD.Text, napomenaUPD.Text, emailUPD.Text, idagrega);
+            prikaz.UpdateMember(imeprezimeUPD.Text, imeprezimeUPD.Text, brojclanaUPD.Text, adresaUPD.Text, telefonUPD.Text, napomenaUPD.Text, emailUPD.Text, idclana);
 
-            DatabaseConnection preko = new DatabaseConnection();
-            DataSet punjenjeizvuci = new DataSet();
-
-            punjenjeizvuci = preko.spojise(); // pozivanje datasetova
+            DataSet punjenjeizvuci = prikaz.spojise(); // pozivanje datasetova
 
             // The member XML is rewritten from the fresh DataSet so that later searches see the
             // edit.
