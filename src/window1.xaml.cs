@@ -1023,7 +1023,7 @@ namespace videoteka
             #endregion
             #region ListeZaVracanje
             List<string> filmovi = new List<string>();
-            List<string> vratiodmah = new List<string>();
+            List<string> datumipodizanja = new List<string>();
             #endregion
             #region citaj
             XDocument citaj = XDocument.Load("izdavanje.xml");
@@ -1043,11 +1043,11 @@ namespace videoteka
             #endregion
             #region slanje u liste
             // The film names and lending dates go into two parallel lists, so index i in filmovi
-            // and index i in vratiodmah always describe the same loan.
+            // and index i in datumipodizanja always describe the same loan.
             foreach (var izdaja in videoteka)
             {
                 filmovi.Add(izdaja.IMEFILMA.Value);
-                vratiodmah.Add(izdaja.DPODIZANJA.Value);
+                datumipodizanja.Add(izdaja.DPODIZANJA.Value);
                 Storyboard TrenutnoUzetiFilmovi;
 
                 // The first row fades in once for every loan found, so it is already visible
@@ -1074,9 +1074,9 @@ namespace videoteka
                     // The stored lending date is parsed with the current culture's date rules, so
                     // it must be written in a form that culture can read back. Otherwise
                     // Convert.ToDateTime throws a FormatException.
-                    DateTime izdanifilm = System.Convert.ToDateTime(vratiodmah[0]);
+                    DateTime izdanifilm = System.Convert.ToDateTime(datumipodizanja[0]);
                     textBox3.Text = provjeravremena(izdanifilm);
-                    textBox1.Text = vratiodmah[0];
+                    textBox1.Text = datumipodizanja[0];
 
                     
 
@@ -1098,13 +1098,13 @@ namespace videoteka
 
                     textBox.Text = filmovi[0];
                     textBox2.Text = filmovi[1];
-                    textBox1.Text = vratiodmah[0];
-                    textBox4.Text = vratiodmah[1];
+                    textBox1.Text = datumipodizanja[0];
+                    textBox4.Text = datumipodizanja[1];
 
-                    DateTime izdanifilm1 = System.Convert.ToDateTime(vratiodmah[0]);
+                    DateTime izdanifilm1 = System.Convert.ToDateTime(datumipodizanja[0]);
                     textBox3.Text = provjeravremena(izdanifilm1);
 
-                    DateTime izdanifilm2 = System.Convert.ToDateTime(vratiodmah[1]);
+                    DateTime izdanifilm2 = System.Convert.ToDateTime(datumipodizanja[1]);
                     textBox5.Text = provjeravremena(izdanifilm2);
 
                     Storyboard tekst2e;
@@ -1136,19 +1136,19 @@ namespace videoteka
 
                     textBox.Text = filmovi[0];
                     textBox2.Text = filmovi[1];
-                    textBox1.Text = vratiodmah[0];
-                    textBox4.Text = vratiodmah[1];
+                    textBox1.Text = datumipodizanja[0];
+                    textBox4.Text = datumipodizanja[1];
 
                     textBox7.Text = filmovi[2];
-                    textBox8.Text = vratiodmah[2];
+                    textBox8.Text = datumipodizanja[2];
 
-                    DateTime izdanifilm1e = System.Convert.ToDateTime(vratiodmah[0]);
+                    DateTime izdanifilm1e = System.Convert.ToDateTime(datumipodizanja[0]);
                     textBox3.Text = provjeravremena(izdanifilm1e);
 
-                    DateTime izdanifilm2e = System.Convert.ToDateTime(vratiodmah[1]);
+                    DateTime izdanifilm2e = System.Convert.ToDateTime(datumipodizanja[1]);
                     textBox5.Text = provjeravremena(izdanifilm2e);
 
-                    DateTime izdanifilm3e = System.Convert.ToDateTime(vratiodmah[2]);
+                    DateTime izdanifilm3e = System.Convert.ToDateTime(datumipodizanja[2]);
                     textBox9.Text = provjeravremena(izdanifilm3e);
 
                     break;
