@@ -46,8 +46,8 @@ namespace videoteka
         public void emailValid(string email)
         {
 
-            string emaill = "^[a-z][a-z|0-9|]*([_][a-z|0-9]+)*([.][a-z|0-9]+([_][a-z|0-9]+)*)?@[a-z][a-z|0-9|]*\\.([a-z][a-z|0-9]*(\\.[a-z][a-z|0-9]*)?)$";
-            Match m = Regex.Match(email.Trim(), emaill,RegexOptions.IgnoreCase);
+            string strRegex = "^[a-z][a-z|0-9|]*([_][a-z|0-9]+)*([.][a-z|0-9]+([_][a-z|0-9]+)*)?@[a-z][a-z|0-9|]*\\.([a-z][a-z|0-9]*(\\.[a-z][a-z|0-9]*)?)$";
+            Match m = Regex.Match(email.Trim(), strRegex,RegexOptions.IgnoreCase);
            
             if(m.Success)
             {
@@ -69,9 +69,7 @@ namespace videoteka
         private void NOVIemailbox_LostFocus(object sender, RoutedEventArgs e)
         {
 
-            string bla = NOVIemailbox.Text;
-
-            emailValid(bla);
+            emailValid(NOVIemailbox.Text);
             
         }
 

@@ -15,7 +15,6 @@ namespace videoteka
         public scrap()
         {
             InitializeComponent();
-            DatabaseConnection konektor = new DatabaseConnection();
         }
 
         /// <summary>

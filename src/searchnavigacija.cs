@@ -54,7 +54,6 @@ namespace videoteka
             {
                brojac = Convert.ToInt32(id.ID.Value);
                
-                navvarijable.prezimekretanje = 0;
                 navvarijable.prezimekretanje = brojac;
             }
                
