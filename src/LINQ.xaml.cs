@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
-using System.Linq;
 
 namespace videoteka
 {
@@ -32,20 +31,20 @@ namespace videoteka
                             where (nesto.Element("ime").Value.Contains(a))
                             select new ElementWrapper<XElement>(nesto.Element("id"));
             foreach (var run in results)
-                richTextBox1.AppendText(run.ID.Value.ToString());
+                richTextBox1.AppendText(run.ID.Value);
             return a;
             
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            linkanje2(textBox1.Text);
+            linkanjebaze(textBox1.Text);
         }
          /// <summary>
          /// Matches by substring on Ime, so an empty box matches every member with a non-null name.
          /// Only the first matching Id is shown; with no match the message is empty.
          /// </summary>
-         public void linkanje2(string a)
+         public void linkanjebaze(string a)
          {
              Videotekabaza db = new Videotekabaza("Videotekabaza.sdf");
              var results = (from p in db.Clanovi
